@@ -13,9 +13,9 @@ for i in {1..100}; do ls -l /proc/$a/fd | grep -q "$(readlink $d/A)$" && break; 
 printf 'hello\nworld\n' > $d/B
 sleep 1
 t grep -Pzq 'hello\nworld\n' $d/out
-kill $a $s; rm -r $d
+kill $a $s
 printf '9600\n%s\n' $d/none | timeout 20 $app > /dev/null 2>&1
 r=$?
-t [ $r != 0 -a $r != 124 ]
+t [ $r != 0 -a $r != 124 ]; rm -r $d
 echo "$ok passed, $bad failed"
 [ $bad = 0 ]
