@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Runs ConsoleApp1 on one end of a socat pty pair, the stand-in for the serial device.
 cd "$(dirname "$0")/.."
-p=src/spin/arbeit_zeug__expose_to_other_exports_/hmi/ConsoleApp1
+p=src/ConsoleApp1
 dotnet build $p || exit 1
 app=$p/bin/Debug/net10.0/ConsoleApp1
 d=$(mktemp -d) ok=0 bad=0
