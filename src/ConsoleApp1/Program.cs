@@ -10,10 +10,10 @@ namespace ConsoleApp1
         public static void Main()
         {
             Console.WriteLine("IF YOU ENTER WRONG PORT OR BAUD RATE, CONSOLE WON'T HANDLE EXCEPTION AND WILL CLOSE AFTER TIME");
-            ConsoleColor backgroundcolor = ConsoleColor.Blue;
-            ConsoleColor foregroundcolor = ConsoleColor.Black;
-            Console.ForegroundColor = backgroundcolor;
-            Console.BackgroundColor = foregroundcolor;
+            ConsoleColor foregroundcolor = ConsoleColor.Blue;
+            ConsoleColor backgroundcolor = ConsoleColor.Black;
+            Console.ForegroundColor = foregroundcolor;
+            Console.BackgroundColor = backgroundcolor;
             Console.Write("BAUD RATE: ");
             int baudRate = int.Parse(Console.ReadLine());
             Console.Write("PORT NAME: ");
